@@ -31,23 +31,21 @@ namespace ReplaceInfoBase
 				FileInfo[] files = dirInfo.GetFiles("*.*");
 				foreach(FileInfo file in files)
 				{
-					System.String extension = file.Extension;
+					string extension = file.Extension;
 					// Extension matching is case-insensitive through ToUpper, so "x.pibx" and
 					// "X.PIBX" both count; any file with another extension is skipped.
 					if (extension.ToUpper() == ".PIBX")
 					{
-						string savePath;
 						// The paths are joined by plain concatenation, so TargetDir must already
 						// end with a backslash or the file lands beside the folder.
-						savePath = tDir + file.Name;
+						string savePath = tDir + file.Name;
 						File.Copy(file.FullName, savePath, true);
 					}
 					else if (extension.ToUpper() == ".JPG" || extension.ToUpper() == ".GIF" || extension.ToUpper() == ".BMP")
 					{
-						string savePath;
 						// The "graphics" subfolder must already exist under TargetDir, because
 						// File.Copy does not create it.
-						savePath = tDir + "graphics\\" + file.Name;
+						string savePath = tDir + "graphics\\" + file.Name;
 						File.Copy(file.FullName, savePath, true);
 					}
 				}
